@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace ZalleTia
+{
+    public partial class PanelEdit : UserControl
+    {
+        /// <summary>
+        /// Builds only the designer controls; PanelManager hides, docks and focuses it afterwards.
+        /// </summary>
+        public PanelEdit()
+        {
+            InitializeComponent();
+        }
+    }
+}
