@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Microsoft.WindowsMobile.Status;
-
 namespace ZalleTia
 {
 	public class MainForm : System.Windows.Forms.Form

@@ -24,9 +24,9 @@ namespace ZalleTia.com.zalletia {
         
         /// <remarks/>
         public WebService() {
-            // All calls go to this endpoint unless Url is reassigned after construction. It must
-            // stay in step with the binding namespace used in every SoapAction.
-            this.Url = "https://zalletia.com/FCWebService.asmx";
+            // All calls go to this endpoint unless the appSettings of ZalleTia.exe.config name
+            // another under WebServiceUrl, or Url is reassigned after construction.
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["WebServiceUrl"] ?? "https://zalletia.com/FCWebService.asmx";
         }
         
         /// <remarks/>

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZalleTia.Tests
+{
+    public class ControlTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs Ask while a timer plays the user: each step acts on the open dialog in turn.
+        /// </summary>
+        private static bool Ask(ref string value, List<string> boxes, params Action<GetInfoFromUser>[] steps)
+        {
+            GetInfoFromUser dialog = new GetInfoFromUser();
+            int step = 0;
+            Timer user = new Timer();
+            user.Interval = 150;
+            user.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms) if (form.GetType().Name == "MessageBoxForm") return;
+                if (dialog.Visible && step < steps.Length) steps[step++](dialog);
+            };
+            user.Start();
+            bool result = false;
+            string asked = value;
+            boxes.AddRange(Modal.Answer(() => result = dialog.Ask(ref asked, "Username", "Name:", "help", "Back", "Next")));
+            value = asked;
+            user.Stop();
+            dialog.Dispose();
+            return result;
+        }
+
+        private static Action<GetInfoFromUser> Type(string text)
+        {
+            return dialog => Field<TextBox>(dialog, "textBox1").Text = text;
+        }
+
+        private static readonly Action<GetInfoFromUser> Next = dialog => Field<MenuItem>(dialog, "nextMenuItem").PerformClick();
+        private static readonly Action<GetInfoFromUser> Back = dialog => Field<MenuItem>(dialog, "backMenuItem").PerformClick();
+
+        [Fact]
+        public void GetInfoFromUserAnswersWithTheTypedValueOrKeepsTheCallers()
+        {
+            List<string> boxes = new List<string>();
+            string value = "old";
+            Assert.True(Ask(ref value, boxes, Type("typed"), Next));
+            Assert.Equal("typed", value);
+
+            value = "old";
+            Assert.False(Ask(ref value, boxes, Type("typed"), Back));
+            Assert.Equal("old", value);
+
+            Assert.False(Ask(ref value, boxes, Type(""), Next, Back));
+            Assert.Equal(new[] { "Missing value: Enter a value for 'username'." }, boxes);
+        }
+
+        [Fact]
+        public void ScoreControlStopsAtItsBoundsAndTellsItsListeners()
+        {
+            ScoreControl.ScoreControl score = new ScoreControl.ScoreControl();
+            score.Minimum = 0;
+            score.Maximum = 2;
+            score.Label = "Score";
+            score.Value = 1;
+            score.extraInformation = "(5)";
+            int told = 0;
+            score.ValueChangedEvent += sender => told++;
+            BitmapButton.BitmapButton increase = Field<BitmapButton.BitmapButton>(score, "increaseBitmapButton");
+            BitmapButton.BitmapButton decrease = Field<BitmapButton.BitmapButton>(score, "decreaseBitmapButton");
+
+            Ui.Press(increase);
+            Ui.Press(increase);
+            Assert.Equal(2, score.Value);
+            Ui.Press(decrease);
+            Ui.Press(decrease);
+            Ui.Press(decrease);
+            Assert.Equal(0, score.Value);
+            Assert.Equal(3, told);
+            Assert.Equal("Score: 0 (5)", Field<Label>(score, "infoLabel").Text);
+        }
+
+        [Fact]
+        public void BitmapButtonArrowsMoveFocusAndWrapAndEnterPresses()
+        {
+            using (Form form = new Form())
+            {
+                BitmapButton.BitmapButton[] buttons = new BitmapButton.BitmapButton[3];
+                for (int i = 0; i < buttons.Length; i++)
+                {
+                    buttons[i] = new BitmapButton.BitmapButton();
+                    buttons[i].TabIndex = i;
+                    form.Controls.Add(buttons[i]);
+                }
+                form.Show();
+                Application.DoEvents();
+                buttons[0].Focus();
+
+                Ui.Key(buttons[0], Keys.Right);
+                Assert.True(buttons[1].Focused);
+                Ui.Key(buttons[1], Keys.Down);
+                Assert.True(buttons[2].Focused);
+                Ui.Key(buttons[2], Keys.Down);
+                Assert.True(buttons[0].Focused);
+                Ui.Key(buttons[0], Keys.Up);
+                Assert.True(buttons[2].Focused);
+
+                int pressed = 0;
+                buttons[2].MouseDown += (sender, e) => pressed++;
+                Ui.Key(buttons[2], Keys.Return);
+                Assert.Equal(1, pressed);
+            }
+        }
+    }
+}
