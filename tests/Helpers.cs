@@ -140,6 +140,29 @@ namespace ZalleTia.Tests
             Assert.Equal(text, selected);
         }
 
+        /// <summary>
+        /// The lines the scroller shows.
+        /// </summary>
+        public static List<string> Lines(Scroller.Scroller scroller)
+        {
+            List<string> lines = new List<string>();
+            System.Collections.IEnumerable items = (System.Collections.IEnumerable)typeof(Scroller.Scroller)
+                .GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scroller);
+            foreach (object item in items) lines.Add((string)item.GetType().GetField("text").GetValue(item));
+            return lines;
+        }
+
+        public static string Caption(ScoreControl.ScoreControl control)
+        {
+            return ((Label)typeof(ScoreControl.ScoreControl).GetField("infoLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).Text;
+        }
+
+        public static void Plus(ScoreControl.ScoreControl control, int times, string button = "increaseBitmapButton")
+        {
+            Control plus = (Control)typeof(ScoreControl.ScoreControl).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+            for (int i = 0; i < times; i++) Press(plus);
+        }
+
         public static void Invoke(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
@@ -297,7 +320,8 @@ namespace ZalleTia.Tests
         /// </summary>
         public static void Load(App app, string courseName)
         {
-            app.Menu("Select Course");
+            if (app.Panels.currentPanel == app.Panels.panelLoad) app.Call("UpdateLoadPanel");
+            else app.Menu("Select Course");
             Ui.Select(app.Panels.panelLoad.loadScroller, courseName);
             Ui.Press(app.Panels.panelLoad.loadBitmapButton);
         }
