@@ -10,7 +10,7 @@ top=$PWD
 cd tests/bin/Debug/net48
 set +e
 xvfb-run -a env MONO_IOMAP=all LD_PRELOAD="$top/stubs/gps/bin/Debug/net48/libptyioctl.so" \
-  mono "$runner" ZalleTia.Tests.dll -noshadow 2>&1 | tee /tmp/zalletia-tests.log
+  mono --debug "$runner" ZalleTia.Tests.dll -noshadow 2>&1 | tee /tmp/zalletia-tests.log
 status=${PIPESTATUS[0]}
 set -e
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/zalletia-tests.log |
