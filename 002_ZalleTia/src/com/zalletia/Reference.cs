@@ -22,11 +22,20 @@ namespace ZalleTia.com.zalletia {
         /// </summary>
         private ServiceAuthHeader serviceAuthHeaderValueField;
         
+        /// <summary>
+        /// WebServiceUrl of ZalleTia.exe.config's appSettings, read before the first base constructor
+        /// runs: on Mono that puts System.Web's configuration in place of the program's.
+        /// </summary>
+        private static readonly string configuredUrl = System.Configuration.ConfigurationManager.AppSettings["WebServiceUrl"];
+        
+        static WebService() {
+        }
+        
         /// <remarks/>
         public WebService() {
-            // All calls go to this endpoint unless the appSettings of ZalleTia.exe.config name
-            // another under WebServiceUrl, or Url is reassigned after construction.
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["WebServiceUrl"] ?? "https://zalletia.com/FCWebService.asmx";
+            // All calls go to this endpoint unless ZalleTia.exe.config names another, or Url is
+            // reassigned after construction.
+            this.Url = configuredUrl ?? "https://zalletia.com/FCWebService.asmx";
         }
         
         /// <remarks/>
