@@ -80,8 +80,7 @@ namespace ZalleTia.Tests
                 Find(app, "", true);
                 Assert.Equal("A GPS fix is needed to retrieve courses by location.", app.Panels.panelAlert.alertLabel.Text);
 
-                app.Menu("GPS");
-                Ui.Click(app.Panels.panelGps.setByWindowsCheckBox);
+                app.UseWindowsGps();
                 receiver.Send(app.Gps, 44.0462, -123.0221);
                 Find(app, "", true);
                 Assert.Equal(new[] { "Riverside Golf Club" }, Ui.Lines(app.Panels.panelDownload.downloadScroller));

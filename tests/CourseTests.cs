@@ -85,8 +85,7 @@ namespace ZalleTia.Tests
                 CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
                 CourseFiles.Load(app, "Pine Valley");
                 app.MakePro();
-                app.Menu("GPS");
-                Ui.Click(app.Panels.panelGps.setByWindowsCheckBox);
+                app.UseWindowsGps();
                 double lat = CourseFiles.Latitude, lon = CourseFiles.Longitude;
                 Hole hole = app.Get<Course>("course").holes[0];
                 PanelEdit edit = app.Panels.panelEdit;

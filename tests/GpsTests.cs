@@ -51,8 +51,7 @@ namespace ZalleTia.Tests
             using (App app = new App())
             {
                 app.MakePro();
-                app.Menu("GPS");
-                Ui.Click(app.Panels.panelGps.setByWindowsCheckBox);
+                app.UseWindowsGps();
                 receiver.Send(app.Gps, 44.0, -123.0);
                 app.Menu("Measure Shot");
                 Ui.Press(app.Panels.panelMeasure.measureShotBitmapButton);

@@ -68,6 +68,15 @@ namespace ZalleTia.Tests
             Call("MakePro", true);
         }
 
+        /// <summary>
+        /// Chooses "Set by Windows" on the GPS panel, so the GPS reads Windows' GPS port.
+        /// </summary>
+        public void UseWindowsGps()
+        {
+            Menu("GPS");
+            Ui.Click(Panels.panelGps.setByWindowsCheckBox);
+        }
+
         public void Tick()
         {
             Call("timer_Tick", Form, EventArgs.Empty);

@@ -29,13 +29,6 @@ namespace ZalleTia.Tests
             return Convert.ToInt32(app.Form.Distance(point)).ToString();
         }
 
-        private static void UseWindowsGps(App app)
-        {
-            app.Menu("GPS");
-            Ui.Click(app.Panels.panelGps.setByWindowsCheckBox);
-            app.Menu("Distance");
-        }
-
         [Fact]
         public void TheDistancePanelShowsTheGreenOfTheHoleInYardsOrMeters()
         {
@@ -47,7 +40,8 @@ namespace ZalleTia.Tests
                 CourseFiles.Load(app, "Pine Valley");
                 Assert.True(Shows(app, "No", "GPS", "Fix"));
 
-                UseWindowsGps(app);
+                app.UseWindowsGps();
+                app.Menu("Distance");
                 receiver.Send(app.Gps, CourseFiles.Latitude, CourseFiles.Longitude);
                 app.Tick();
                 Assert.True(Shows(app, "317", "328", "339"));
@@ -77,7 +71,8 @@ namespace ZalleTia.Tests
                 CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
                 CourseFiles.Load(app, "Pine Valley");
                 app.MakePro();
-                UseWindowsGps(app);
+                app.UseWindowsGps();
+                app.Menu("Distance");
                 PanelDistance panel = app.Panels.panelDistance;
                 receiver.Send(app.Gps, CourseFiles.Latitude + 90 * CourseFiles.Metre, CourseFiles.Longitude);
                 Ui.Tap(panel.yardagePictureBox, 10, 10);
