@@ -93,8 +93,7 @@ namespace ZalleTia.Tests
             using (CourseService service = new CourseService())
             using (App app = new App())
             {
-                CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
-                CourseFiles.Load(app, "Pine Valley");
+                CourseFiles.LoadPineValley(app);
                 app.MakePro();
                 app.Menu("Enter Score");
                 Ui.Plus(app.Panels.panelScore.scoreScoreControl, 4);

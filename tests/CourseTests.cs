@@ -82,8 +82,7 @@ namespace ZalleTia.Tests
             using (Receiver receiver = new Receiver())
             using (App app = new App())
             {
-                CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
-                CourseFiles.Load(app, "Pine Valley");
+                CourseFiles.LoadPineValley(app);
                 app.MakePro();
                 app.UseWindowsGps();
                 double lat = CourseFiles.Latitude, lon = CourseFiles.Longitude;
@@ -149,8 +148,7 @@ namespace ZalleTia.Tests
         {
             using (App app = new App())
             {
-                CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
-                CourseFiles.Load(app, "Pine Valley");
+                CourseFiles.LoadPineValley(app);
                 app.MakePro();
                 PanelScore score = app.Panels.panelScore;
                 app.Menu("Enter Score");

@@ -325,6 +325,15 @@ namespace ZalleTia.Tests
         }
 
         /// <summary>
+        /// Writes the 18-hole course "Pine Valley" and loads it.
+        /// </summary>
+        public static void LoadPineValley(App app)
+        {
+            Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
+            Load(app, "Pine Valley");
+        }
+
+        /// <summary>
         /// Loads the file through the Courses panel's Load button.
         /// </summary>
         public static void Load(App app, string courseName)

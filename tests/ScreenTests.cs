@@ -36,8 +36,7 @@ namespace ZalleTia.Tests
             using (App app = new App())
             {
                 Assert.True(Shows(app, "No", "Course", "Loaded"));
-                CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
-                CourseFiles.Load(app, "Pine Valley");
+                CourseFiles.LoadPineValley(app);
                 Assert.True(Shows(app, "No", "GPS", "Fix"));
 
                 app.UseWindowsGps();
@@ -68,8 +67,7 @@ namespace ZalleTia.Tests
             using (Receiver receiver = new Receiver())
             using (App app = new App())
             {
-                CourseFiles.Write("OR.Springfield.Pine_Valley.fcf", "Pine Valley");
-                CourseFiles.Load(app, "Pine Valley");
+                CourseFiles.LoadPineValley(app);
                 app.MakePro();
                 app.UseWindowsGps();
                 app.Menu("Distance");
