@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 namespace ZalleTia
@@ -15,6 +16,9 @@ namespace ZalleTia
 			MainForm mainForm = new MainForm();
             try
             {
+                // Windows Forms hands an exception from an event handler to ThreadException and
+                // goes on; throw it on, with its stack trace, so that it leaves Application.Run.
+                Application.ThreadException += (sender, e) => ExceptionDispatchInfo.Capture(e.Exception).Throw();
                 Application.Run(mainForm);
             }
             catch (Exception ex)
