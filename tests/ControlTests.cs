@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,11 +7,6 @@ namespace ZalleTia.Tests
 {
     public class ControlTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>
         /// Runs Ask while a timer plays the user: each step acts on the open dialog in turn.
         /// </summary>
@@ -39,11 +33,11 @@ namespace ZalleTia.Tests
 
         private static Action<GetInfoFromUser> Type(string text)
         {
-            return dialog => Field<TextBox>(dialog, "textBox1").Text = text;
+            return dialog => Ui.Field<TextBox>(dialog, "textBox1").Text = text;
         }
 
-        private static readonly Action<GetInfoFromUser> Next = dialog => Field<MenuItem>(dialog, "nextMenuItem").PerformClick();
-        private static readonly Action<GetInfoFromUser> Back = dialog => Field<MenuItem>(dialog, "backMenuItem").PerformClick();
+        private static readonly Action<GetInfoFromUser> Next = dialog => Ui.Field<MenuItem>(dialog, "nextMenuItem").PerformClick();
+        private static readonly Action<GetInfoFromUser> Back = dialog => Ui.Field<MenuItem>(dialog, "backMenuItem").PerformClick();
 
         [Fact]
         public void GetInfoFromUserAnswersWithTheTypedValueOrKeepsTheCallers()
@@ -72,8 +66,8 @@ namespace ZalleTia.Tests
             score.extraInformation = "(5)";
             int told = 0;
             score.ValueChangedEvent += sender => told++;
-            BitmapButton.BitmapButton increase = Field<BitmapButton.BitmapButton>(score, "increaseBitmapButton");
-            BitmapButton.BitmapButton decrease = Field<BitmapButton.BitmapButton>(score, "decreaseBitmapButton");
+            BitmapButton.BitmapButton increase = Ui.Field<BitmapButton.BitmapButton>(score, "increaseBitmapButton");
+            BitmapButton.BitmapButton decrease = Ui.Field<BitmapButton.BitmapButton>(score, "decreaseBitmapButton");
 
             Ui.Press(increase);
             Ui.Press(increase);
@@ -83,7 +77,7 @@ namespace ZalleTia.Tests
             Ui.Press(decrease);
             Assert.Equal(0, score.Value);
             Assert.Equal(3, told);
-            Assert.Equal("Score: 0 (5)", Field<Label>(score, "infoLabel").Text);
+            Assert.Equal("Score: 0 (5)", Ui.Caption(score));
         }
 
         [Fact]

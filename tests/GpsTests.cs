@@ -66,22 +66,16 @@ namespace ZalleTia.Tests
             }
         }
 
-        private static MyGps Open(Receiver receiver, StringWriter log)
-        {
-            Settings settings = new Settings();
-            settings.setByWindows = true;
-            MyGps gps = new MyGps(log, false, settings);
-            gps.OnSettingsChanged(settings);
-            return gps;
-        }
-
         [Fact]
         public void OnlyAFreshValidFixCounts()
         {
             StringWriter log = new StringWriter();
             using (Receiver receiver = new Receiver())
             {
-                MyGps gps = Open(receiver, log);
+                Settings settings = new Settings();
+                settings.setByWindows = true;
+                MyGps gps = new MyGps(log, false, settings);
+                gps.OnSettingsChanged(settings);
                 try
                 {
                     receiver.Send(gps, -33.5, -70.25);

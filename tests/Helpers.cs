@@ -50,7 +50,7 @@ namespace ZalleTia.Tests
 
         public T Get<T>(string field)
         {
-            return (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return Ui.Field<T>(Form, field);
         }
 
         public object Call(string method, params object[] args)
@@ -155,21 +155,28 @@ namespace ZalleTia.Tests
         public static List<string> Lines(Scroller.Scroller scroller)
         {
             List<string> lines = new List<string>();
-            System.Collections.IEnumerable items = (System.Collections.IEnumerable)typeof(Scroller.Scroller)
-                .GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scroller);
+            System.Collections.IEnumerable items = Field<System.Collections.IEnumerable>(scroller, "items");
             foreach (object item in items) lines.Add((string)item.GetType().GetField("text").GetValue(item));
             return lines;
         }
 
         public static string Caption(ScoreControl.ScoreControl control)
         {
-            return ((Label)typeof(ScoreControl.ScoreControl).GetField("infoLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).Text;
+            return Field<Label>(control, "infoLabel").Text;
         }
 
         public static void Plus(ScoreControl.ScoreControl control, int times, string button = "increaseBitmapButton")
         {
-            Control plus = (Control)typeof(ScoreControl.ScoreControl).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+            Control plus = Field<Control>(control, button);
             for (int i = 0; i < times; i++) Press(plus);
+        }
+
+        /// <summary>
+        /// A private field of the object.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static void Invoke(Control control, string method, EventArgs e)
@@ -215,10 +222,9 @@ namespace ZalleTia.Tests
                 foreach (Form form in Application.OpenForms)
                 {
                     if (form.GetType().Name != "MessageBoxForm" || !form.Visible) continue;
-                    FieldInfo textField = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(form.Text + ": " + textField.GetValue(form));
+                    texts.Add(form.Text + ": " + Ui.Field<string>(form, "msgbox_text"));
                     string wanted = texts.Count <= buttons.Length ? buttons[texts.Count - 1] : "OK";
-                    foreach (Button button in (Button[])form.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))
+                    foreach (Button button in Ui.Field<Button[]>(form, "buttons"))
                     {
                         if (button != null && button.Text.Replace("&", "") == wanted) { button.PerformClick(); break; }
                     }
