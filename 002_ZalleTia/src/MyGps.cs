@@ -30,6 +30,7 @@ namespace ZalleTia
         private bool commaDecimalPoint;
         private SerialPort serialPort;
         private Stream stream;
+        private Thread reader;
         private string portName;
         private int ticksSinceFix = FIX_LIFETIME;
         private List<string> log = new List<string>();
@@ -76,7 +77,7 @@ namespace ZalleTia
             status = "Waiting for a GPS fix on " + portName + ".";
             Log("opened " + portName);
             Stream opened = stream;
-            Thread reader = new Thread(delegate() { ReadSentences(opened); });
+            reader = new Thread(delegate() { ReadSentences(opened); });
             reader.IsBackground = true;
             reader.Start();
         }
@@ -85,6 +86,10 @@ namespace ZalleTia
         {
             Stream open = stream;
             stream = null;
+            // Mono's serial port reads by descriptor number: close it only once the reader has
+            // stopped (within ReadTimeout), or the reader reads the next file to take that number.
+            if (serialPort != null && reader != null) reader.Join();
+            reader = null;
             try
             {
                 if (serialPort != null) serialPort.Close();
