@@ -109,6 +109,16 @@ namespace ZalleTia.Tests
                 buttons[2].MouseDown += (sender, e) => pressed++;
                 Ui.Key(buttons[2], Keys.Return);
                 Assert.Equal(1, pressed);
+
+                // No tab index within 0..3 among the three: the arrow returns and the focus stays.
+                for (int i = 0; i < buttons.Length; i++) buttons[i].TabIndex = buttons.Length + 1 + i;
+                System.Threading.Thread arrow = new System.Threading.Thread(() =>
+                {
+                    try { Ui.Key(buttons[2], Keys.Down); } catch (Exception) { } // a loop left running ends with the form
+                }) { IsBackground = true };
+                arrow.Start();
+                Assert.True(arrow.Join(5000), "the arrow key never returned");
+                Assert.True(buttons[2].Focused);
             }
         }
     }

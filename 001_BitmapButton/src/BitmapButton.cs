@@ -56,11 +56,11 @@ namespace BitmapButton
 				e.Graphics.DrawImage( this.backgroundImage, destRect, sourceRect, GraphicsUnit.Pixel );
 			}
 			else
-				e.Graphics.FillRectangle( this.whiteBrush, 0, 0, this.Width, this.Height );
+				e.Graphics.Clear( this.BackColor );
 			if ( this.label != null )
 				e.Graphics.DrawString( this.label, this.Font, this.whiteBrush, this.Width/2, this.Height/2, this.stringFormat);
 			if ( this.Focused )
-				e.Graphics.DrawRectangle( new Pen( Color.White ), 0, 0, this.Width-1, this.Height-1 );
+				e.Graphics.DrawRectangle( Pens.White, 0, 0, this.Width-1, this.Height-1 );
 		}
 
 		// Clean up any resources being used.
@@ -132,8 +132,9 @@ namespace BitmapButton
 				return;
 			int newIndex = this.TabIndex;
 			// Steps through tab indices until one belongs to a control with TabStop set, skipping
-			// unused indices and non-tab-stop controls.
-			for(;;)
+			// unused indices and non-tab-stop controls; after one round of the Count+1 indices
+			// without a match the focus stays.
+			for ( int step = 0; step <= this.Parent.Controls.Count; step++ )
 			{
 				newIndex += offset;
 				// Wrapping below zero sets Count rather than Count-1; the next pass with offset -1
