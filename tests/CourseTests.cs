@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace ZalleTia.Tests
@@ -37,7 +39,7 @@ namespace ZalleTia.Tests
         }
 
         [Fact]
-        public void ACourseWithALatitudeThatIsNotANumberIsRefused()
+        public void ACourseFileThatIsNotAValidCourseIsRefused()
         {
             using (App app = new App())
             {
@@ -47,6 +49,52 @@ namespace ZalleTia.Tests
                 Assert.Equal(2, boxes.Count);
                 Assert.StartsWith("Invalid Course File: Errors were found in this course file", boxes[0]);
                 Assert.Contains("is not a valid ZalleTia course file", boxes[1]);
+
+                // Not encrypted at all, and encrypted with another top tag.
+                File.WriteAllText(App.Dir + "Courses/OR.Bad.Garbled.fcf", "not a course file");
+                File.WriteAllText(App.Dir + "Courses/OR.Bad.Scorecard.fcf", Encoder.Encrypt("<scorecard name=\"Scorecard\" />"));
+                foreach (string name in new[] { "Garbled", "Scorecard" })
+                {
+                    boxes = Modal.Answer(() => CourseFiles.Load(app, name), "OK");
+                    Assert.Contains("is not a valid ZalleTia course file", Assert.Single(boxes));
+                }
+            }
+        }
+
+        [Fact]
+        public void ACourseWithAnEmptyParStillLetsTheNextCourseLoad()
+        {
+            using (App app = new App())
+            {
+                Directory.CreateDirectory(App.Dir + "Courses");
+                string xml = CourseFiles.Xml("No Par", 18).Replace("<hole index=\"3\" par=\"4\">", "<hole index=\"3\" par=\"\">");
+                File.WriteAllText(App.Dir + "Courses/OR.Bend.No_Par.fcf", Encoder.Encrypt(xml));
+                CourseFiles.Load(app, "No Par");
+                Assert.Equal(0, app.Get<Course>("course").holes[2].par);
+                CourseFiles.LoadPineValley(app);
+                Assert.Equal("Pine Valley", app.Get<Course>("course").name);
+            }
+        }
+
+        [Fact]
+        public void AltitudesAreReadWithADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (App app = new App())
+                {
+                    Directory.CreateDirectory(App.Dir + "Courses");
+                    string xml = CourseFiles.Xml("Pine Valley", 18).Replace("<greenFront ", "<greenFront altitude=\"12.5\" ");
+                    File.WriteAllText(App.Dir + "Courses/OR.Springfield.Pine_Valley.fcf", Encoder.Encrypt(xml));
+                    CourseFiles.Load(app, "Pine Valley");
+                    Assert.Equal(12.5, app.Get<Course>("course").holes[0].frontOfGreen.altitude);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

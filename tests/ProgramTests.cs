@@ -86,13 +86,16 @@ namespace ZalleTia.Tests
         [Fact]
         public void AnExceptionLeavingApplicationRunWritesCrashTxt()
         {
-            App.Clean();
-            // the last course is not a course file: reading it throws in Form1_Load
-            Directory.CreateDirectory(App.Dir + "Courses");
-            File.WriteAllText(App.Dir + "Courses/broken.fcf", "this is not a course file");
-            File.WriteAllText(App.Dir + "settings.xml", "<Settings><lastCourseFile>broken.fcf</lastCourseFile><password>x</password></Settings>");
+            // A copy of the program without coredll.dll: the first tick's idle timer reset throws.
+            string dir = Path.GetTempPath() + "zalletia-crash/";
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            foreach (string file in Directory.GetFiles(App.Dir, "*.dll")) File.Copy(file, dir + Path.GetFileName(file));
+            File.Copy(App.Dir + "ZalleTia.exe", dir + "ZalleTia.exe");
+            File.Copy(App.Dir + "ZalleTia.exe.config", dir + "ZalleTia.exe.config");
+            File.WriteAllText(dir + "settings.xml", "<Settings><allowHibernation>false</allowHibernation><password>x</password></Settings>");
             ProcessStartInfo start = new ProcessStartInfo("mono", "ZalleTia.exe");
-            start.WorkingDirectory = App.Dir;
+            start.WorkingDirectory = dir;
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
@@ -100,11 +103,11 @@ namespace ZalleTia.Tests
             {
                 try
                 {
-                    for (int i = 0; i < 300 && !CrashWritten(); i++) System.Threading.Thread.Sleep(100);
-                    string crash = File.ReadAllText(App.Dir + "crash.txt");
+                    for (int i = 0; i < 300 && !CrashWritten(dir); i++) System.Threading.Thread.Sleep(100);
+                    string crash = File.ReadAllText(dir + "crash.txt");
                     Assert.StartsWith("Exception Details", crash);
-                    Assert.Matches("Exception Details\\s+System\\.[A-Za-z.]*Exception", crash);
-                    Assert.Contains("<lastCourseFile>broken.fcf</lastCourseFile>", crash);
+                    Assert.Matches("Exception Details\\s+System\\.DllNotFoundException", crash);
+                    Assert.Contains("<allowHibernation>false</allowHibernation>", crash);
                 }
                 finally
                 {
@@ -113,9 +116,9 @@ namespace ZalleTia.Tests
             }
         }
 
-        private static bool CrashWritten()
+        private static bool CrashWritten(string dir)
         {
-            return File.Exists(App.Dir + "crash.txt") && File.ReadAllText(App.Dir + "crash.txt").Contains("</Settings>");
+            return File.Exists(dir + "crash.txt") && File.ReadAllText(dir + "crash.txt").Contains("</Settings>");
         }
 
         [Fact]

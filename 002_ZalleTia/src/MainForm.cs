@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -1172,10 +1173,12 @@ namespace ZalleTia
 		{
 			try
 			{
-				TextReader tr = new StreamReader(appDirectory + "settings.xml");
-				XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-				settings = (Settings)serializer.Deserialize(tr);
-				tr.Close();
+				using (TextReader tr = new StreamReader(appDirectory + "settings.xml"))
+				{
+					XmlSerializer serializer = new XmlSerializer(typeof(Settings));
+					settings = (Settings)serializer.Deserialize(tr);
+					tr.Close();
+				}
 			}
 			catch (Exception ex)
 			{}
@@ -1240,11 +1243,16 @@ namespace ZalleTia
 			string extension = Path.GetExtension(filename);
 			if (extension == ".fcf" || extension == ".txt")
 			{
-				TextReader tr = new StreamReader(filename);
-				String encrypted = tr.ReadToEnd();
-				tr.Close();
-				tmpCourseXmlDoc.LoadXml(Encoder.Decrypt(encrypted));
-				success = ParseXmlCourseData(tmpCourseXmlDoc, filename);
+				try
+				{
+					TextReader tr = new StreamReader(filename);
+					String encrypted = tr.ReadToEnd();
+					tr.Close();
+					tmpCourseXmlDoc.LoadXml(Encoder.Decrypt(encrypted));
+					success = ParseXmlCourseData(tmpCourseXmlDoc, filename);
+				}
+				catch (Exception ex)
+				{}
 			}
 			else if (extension == ".mcc") // legacy file format
 			{
@@ -1286,6 +1294,7 @@ namespace ZalleTia
 				MessageBox.Show(String.Format("The selected course file\n'{0}'\nis not a valid ZalleTia course file.", filename));
 				panelDistanceText = "No Course Selected";
 				courseXmlDoc = null;
+				course = null;
 			}
 
 		}
@@ -1294,7 +1303,7 @@ namespace ZalleTia
 		{
 			// remove holes 10-18 from the 9 hole courseXmlDoc
 			XmlNode oldCourseNode = courseXmlDoc.SelectNodes("/course")[0];
-			foreach (XmlNode oldNode in courseXmlDoc.SelectNodes("/course/hole"))
+			foreach (XmlNode oldNode in courseXmlDoc.SelectNodes("/course/hole").Cast<XmlNode>().ToList())
 			{
 				if (Convert.ToInt32(oldNode.Attributes.GetNamedItem("index").Value) > 9)
 				{
@@ -1335,7 +1344,8 @@ namespace ZalleTia
 			{
 				foreach (XmlNode courseNode in xmlDoc.SelectNodes("/course/hole"))
 				{
-					if (Convert.ToInt32(courseNode.Attributes.GetNamedItem("par").Value) > 0) ++count;
+					try {if (Convert.ToInt32(courseNode.Attributes.GetNamedItem("par").Value) > 0) ++count;}
+					catch (Exception ex) {}
 				}
 			}
 			return count;
@@ -1391,7 +1401,9 @@ namespace ZalleTia
 					double altitude = 0.0;
 					try
 					{
-						altitude = Convert.ToDouble(featureNode.Attributes.GetNamedItem("altitude").Value);
+						altitude = Convert.ToDouble(commaDecimalPoint ?
+							featureNode.Attributes.GetNamedItem("altitude").Value.Replace('.', ',') :
+							featureNode.Attributes.GetNamedItem("altitude").Value);
 					}
 					catch (Exception ex)
 					{
@@ -1470,9 +1482,11 @@ namespace ZalleTia
 			string encrypted = Encoder.Encrypt(courseXmlDoc.InnerXml);
 			try
 			{
-				tw = new StreamWriter(filename);
-				tw.Write(encrypted);
-				tw.Close();
+				using (tw = new StreamWriter(filename))
+				{
+					tw.Write(encrypted);
+					tw.Close();
+				}
 				this.RemoveOldFileFormat(filename, ".zip");
 				this.RemoveOldFileFormat(filename, ".mcc");
 			}
@@ -1497,14 +1511,17 @@ namespace ZalleTia
 			{
 				string lat = gpsPoint.latitude.ToString();
 				string lon = gpsPoint.longitude.ToString();
+				string alt = gpsPoint.altitude.ToString();
 				if (commaDecimalPoint)
 				{
 					lat = lat.Replace(',', '.');
 					lon = lon.Replace(',', '.');
+					alt = alt.Replace(',', '.');
 				}
 				XmlElement tmp = courseXmlDoc.CreateElement(nodeName);
 				tmp.SetAttribute("latitude", lat);
 				tmp.SetAttribute("longitude", lon);
+				tmp.SetAttribute("altitude", alt);
 				node.AppendChild(tmp);
 			}
 		}

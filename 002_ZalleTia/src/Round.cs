@@ -56,8 +56,8 @@ namespace ZalleTia
         /// </summary>
         public static Round ParseXml(String xmlString)
         {
-            // Encoding.GetEncoding(0) selects the system default code page.
-            byte[] xmlStringAsBytes = Encoding.GetEncoding(0).GetBytes(xmlString);
+            // UTF-8, the encoding the parser reads when the XML declares none or declares UTF-8.
+            byte[] xmlStringAsBytes = Encoding.UTF8.GetBytes(xmlString);
 
             // Read the XML String into a memory area using the byte array.
             MemoryStream memoryStream = new MemoryStream(xmlStringAsBytes);
@@ -98,10 +98,12 @@ namespace ZalleTia
             {
                 if (File.Exists(filename))
                 {
-                    TextReader reader = new StreamReader(filename);
-                    XmlSerializer serializer = new XmlSerializer(typeof(Round));
-                    round = (Round)serializer.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(filename))
+                    {
+                        XmlSerializer serializer = new XmlSerializer(typeof(Round));
+                        round = (Round)serializer.Deserialize(reader);
+                        reader.Close();
+                    }
                 }
             }
             catch (Exception e)
@@ -120,10 +122,12 @@ namespace ZalleTia
             // Use an xml serializer to write to file.
             XmlSerializer serializer = new XmlSerializer(typeof(Round));
             // StreamWriter replaces today's file if it exists. Serializer or IO failures
-            // propagate, so the method never returns false.
-            TextWriter writer = new StreamWriter(directory + getFilename());
-            serializer.Serialize(writer, this);
-            writer.Close();
+            // propagate, after the file is closed, so the method never returns false.
+            using (TextWriter writer = new StreamWriter(directory + getFilename()))
+            {
+                serializer.Serialize(writer, this);
+                writer.Close();
+            }
             return true;
         }
 
