@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using GpsReceiver;
 using Xunit;
@@ -79,6 +80,8 @@ namespace ZalleTia.Tests
                 try
                 {
                     receiver.Send(gps, -33.5, -70.25);
+                    List<string> read = Ui.Field<List<string>>(gps, "log");
+                    Ui.Wait(() => { lock (read) return read.Exists(line => line.StartsWith("GPS: $GPRMC")); }); // the fix's RMC renews it too
                     Assert.Equal(-33.5, gps.currentPosition.latitude, 9);
                     Assert.Equal(-70.25, gps.currentPosition.longitude, 9);
                     for (int i = 0; i < 4; i++) gps.Tick();
