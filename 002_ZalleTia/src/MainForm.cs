@@ -1401,9 +1401,8 @@ namespace ZalleTia
 					double altitude = 0.0;
 					try
 					{
-						altitude = Convert.ToDouble(commaDecimalPoint ?
-							featureNode.Attributes.GetNamedItem("altitude").Value.Replace('.', ',') :
-							featureNode.Attributes.GetNamedItem("altitude").Value);
+						string value = featureNode.Attributes.GetNamedItem("altitude").Value;
+						altitude = Convert.ToDouble(commaDecimalPoint ? value.Replace('.', ',') : value);
 					}
 					catch (Exception ex)
 					{
