@@ -9,7 +9,7 @@
 set -u
 cd "$(dirname "$0")"
 top=$PWD
-bin=002_ZalleTia/bin/Debug/net48
+bin=ZalleTia/bin/Debug/net48
 gps=stubs/gps/bin/Debug/net48
 service=stubs/CourseService/bin/Debug/net48
 port=${COURSE_SERVICE_PORT:-8731}
