@@ -19,7 +19,7 @@ namespace ZalleTia.Tests
 {
     /// <summary>
     /// MainForm created as Program.Main creates it, in the folder beside ZalleTia.exe, and shown so
-    /// that Form1_Load runs. Its timer is stopped so the tests tick it themselves.
+    /// that MainForm_Load runs. Its timer is stopped so the tests tick it themselves.
     /// </summary>
     public sealed class App : IDisposable
     {

@@ -91,9 +91,9 @@ namespace BitmapButton
 			this.BackColor = System.Drawing.Color.Gray;
 			this.Name = "BitmapButton";
 			this.Size = new System.Drawing.Size(48, 48);
-			this.GotFocus += new System.EventHandler(this.BitmapButton_GotFocus_1);
+			this.GotFocus += new System.EventHandler(this.BitmapButton_GotFocus);
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.BitmapButton_MouseDown);
-			this.LostFocus += new System.EventHandler(this.BitmapButton_LostFocus_1);
+			this.LostFocus += new System.EventHandler(this.BitmapButton_LostFocus);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler( this.BitmapButton_KeyDown );
 
 			this.ResumeLayout( false );
@@ -156,13 +156,13 @@ namespace BitmapButton
 			}
 		}
 
-		private void BitmapButton_GotFocus_1( object sender, System.EventArgs e )
+		private void BitmapButton_GotFocus( object sender, System.EventArgs e )
 		{
 			// Repaints so the focus frame appears or disappears.
 			this.Refresh();
 		}
 
-		private void BitmapButton_LostFocus_1( object sender, System.EventArgs e )
+		private void BitmapButton_LostFocus( object sender, System.EventArgs e )
 		{
 			this.Refresh();
 		}

@@ -253,7 +253,7 @@ namespace ZalleTia
 			commaDecimalPoint = Convert.ToString(1.2).IndexOf(',') > 0;
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			if (settings.debug == "on")
 			{
@@ -564,7 +564,7 @@ namespace ZalleTia
 			this.SetPanel(panelManager.panelLoad);
 		}
 
-		private void downloadCourseMenuItem_Click_1(object sender, System.EventArgs e)
+		private void downloadCourseMenuItem_Click(object sender, System.EventArgs e)
 		{
 			this.SetPanel(panelManager.panelEnterLocation);
 		}
@@ -591,7 +591,7 @@ namespace ZalleTia
 			UseMenus();
 		}
 
-		private void exitMenuItem_Click_1(object sender, EventArgs e)
+		private void exitMenuItem_Click(object sender, EventArgs e)
 		{			
 			this.SetPanel(panelManager.panelExit);
 		}
@@ -1645,7 +1645,7 @@ namespace ZalleTia
 			// downloadCourseMenuItem
 			// 
 			this.downloadCourseMenuItem.Text = "Download Course";
-			this.downloadCourseMenuItem.Click += new System.EventHandler(this.downloadCourseMenuItem_Click_1);
+			this.downloadCourseMenuItem.Click += new System.EventHandler(this.downloadCourseMenuItem_Click);
 			// 
 			// selectGpsPortMenuItem
 			// 
@@ -1682,7 +1682,7 @@ namespace ZalleTia
 			// exitMenuItem
 			// 
 			this.exitMenuItem.Text = "Exit";
-			this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click_1);
+			this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
 			// 
 			// timer1
 			// 
@@ -1756,7 +1756,7 @@ namespace ZalleTia
 			this.Name = "MainForm";
 			this.Text = "ZalleTia";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.Resize += new System.EventHandler(this.MainForm_Resize);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
 			((System.ComponentModel.ISupportInitialize)(this.tabBar)).EndInit();

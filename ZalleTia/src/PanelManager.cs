@@ -205,13 +205,13 @@ namespace ZalleTia
             string[] lstAssemblyResourceNames = assembly.GetManifestResourceNames();
 
             // loop through the resource names and find the matching file
-            foreach (string assemblyName in lstAssemblyResourceNames)
+            foreach (string resourceName in lstAssemblyResourceNames)
             {
                 // Using > 0 skips a name that starts with the file name. If several names match,
                 // the last one wins, and null is returned when none match.
-                if (assemblyName.IndexOf(filename) > 0)
+                if (resourceName.IndexOf(filename) > 0)
                 {
-                    bitmap = new Bitmap(assembly.GetManifestResourceStream(assemblyName));
+                    bitmap = new Bitmap(assembly.GetManifestResourceStream(resourceName));
                 }
             }
 

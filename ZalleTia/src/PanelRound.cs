@@ -107,7 +107,7 @@ namespace ZalleTia
         {
         }
 
-        private void UploadRoundBitmapButton_MouseDown(object sender, MouseEventArgs e)
+        private void uploadRoundBitmapButton_MouseDown(object sender, MouseEventArgs e)
         {
         }
 

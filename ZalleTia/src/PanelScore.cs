@@ -214,7 +214,6 @@ namespace ZalleTia
             InitializeComponent();
         }
 
-        #region | Private Sub PanelScore_MouseMove |
         //--------------------------------------------------------------------------
         // Dragging over the score panel scrolls it
         //--------------------------------------------------------------------------
@@ -224,6 +223,5 @@ namespace ZalleTia
             // down, and an offset past the content is clamped by AutoScroll.
             this.AutoScrollPosition = new Point(0, this.Height - e.Y);
         }
-        #endregion
     }
 }
